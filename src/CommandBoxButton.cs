@@ -24,6 +24,7 @@ namespace DeskCommandbutton
 
         public CommandBoxButton()
         {
+            InitializeComponent();
             this.MouseDown += new MouseEventHandler(CommandBoxButton_MouseDownEvent);
             this.MouseUp += new MouseEventHandler(CommandBoxButton_MouseUpEvent);
 
