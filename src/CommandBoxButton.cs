@@ -63,8 +63,6 @@ namespace DeskCommandbutton
         /// </summary>
         private void ButtonPressed()
         {
-            int oldValue = Value;
-
             if (Togglemode)
             {
                 // Any value of 0 or below counts as off, so a negative Value turns on as 1 instead
